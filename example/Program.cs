@@ -107,11 +107,15 @@ public static class Program
 
     private static void show()
     {
-        for (int i = 0; m_scene == "name" && i < m_input.Length; ++i)
+        if (m_scene == "name")
         {
-            Console.WriteLine("field " + i + ": [" + m_input[i].text + "]");
+            for (int i = 0; i < m_input.Length; ++i)
+            {
+                Console.WriteLine("field " + i + ": [" + m_input[i].text + "]");
+            }
+            return;
         }
-        for (int i = 0; m_scene == "main" && i < m_nodes.Length; ++i)
+        for (int i = 0; i < m_nodes.Length; ++i)
         {
             Image image = m_nodes[i].GetComponent<Image>();
             Console.WriteLine("node " + i + ": " + (image.enabled ? image.sprite.name : "hidden") + " [" + m_nodes[i].m_text.text + "]" + (m_nodes[i].m_lose.gameObject.activeSelf ? " lost" : ""));
