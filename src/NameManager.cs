@@ -19,6 +19,10 @@ public class NameManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        if (m_it != null)
+        {
+            Destroy(m_it.gameObject);
+        }
         m_it = this;
         DontDestroyOnLoad(gameObject);
     }

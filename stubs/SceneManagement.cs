@@ -7,9 +7,6 @@ namespace UnityEngine.SceneManagement;
 
 public static class SceneManager
 {
-    /// <summary>
-    /// Filled by the start: what builds each scene.
-    /// </summary>
     public static Dictionary<string, Action> m_scenes = new();
 
     /// <summary>

@@ -1,5 +1,5 @@
-// A stand-in for the Unity engine, with only the members that are called. The art is missing, so a
-// sprite is a blank placeholder; with no renderer or browser, lines drawn and pages opened are text.
+// A stand-in for the Unity engine, with only the members called. The art is missing, so a sprite
+// is a blank placeholder; with no renderer or browser, lines drawn and pages opened are text.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,11 +16,16 @@ public class Object
     {
         target.m_keep = true;
     }
+
+    public static void Destroy(Object target)
+    {
+        GameObject.m_all.Remove((GameObject)target);
+    }
 }
 
 public class GameObject : Object
 {
-    internal static List<GameObject> m_all = new();
+    public static List<GameObject> m_all = new();
     internal List<Component> m_components = new();
 
     public GameObject(string name)
@@ -44,9 +49,6 @@ public class GameObject : Object
         activeSelf = value;
     }
 
-    /// <summary>
-    /// Calls the method, private ones too, on each component that has it.
-    /// </summary>
     public void SendMessage(string methodName)
     {
         foreach (Component component in m_components)

@@ -97,6 +97,7 @@ public class BracketTests
         start(8);
         Assert.Matches("^(field \\d: \\[\\]\n){8}$", type("back"));
         type("type 0 Zoe", "start");
+        Assert.Single(UnityEngine.GameObject.m_all, o => o.name == "names");
         Assert.Equal(",,,,,,,Zoe", string.Join(",", NameManager.it().getList().Order()));
     }
 
